@@ -8,15 +8,15 @@ namespace FendaTix
     /// </summary>
     public static class CloseApplication
     {
-        public static void CloseStaturMonitor()
+        public static void CloseStatusMonitor()
         {
             CloseProcesses("StatusMonitor");
         }
-        public static void CloseControlCente4()
+        public static void CloseControlCenter4()
         {
             CloseProcesses("ControlCenter4");
         }
-        public static void CloseBrLauncer(string companyName)
+        public static void CloseBrLauncher(string companyName)
         {
             CloseInstalledProgram(companyName, "BrLauncher");
         }

@@ -48,9 +48,9 @@ namespace FendaTix
         }
         public void CloseApplications()
         {
-           CloseApplication.CloseStaturMonitor();
-           CloseApplication.CloseControlCente4();
-           CloseApplication.CloseBrLauncer(CompanyName);
+           CloseApplication.CloseStatusMonitor();
+           CloseApplication.CloseControlCenter4();
+           CloseApplication.CloseBrLauncher(CompanyName);
            CloseApplication.CloseBrotherHelp(CompanyName);           
         }
         /// <summary>
