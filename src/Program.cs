@@ -12,7 +12,7 @@ namespace FendaTix
         static int Main()
         {
             var uninstallProcess = new UninstallProcess();
-            var modelIFKeyList = uninstallProcess.EnumrateTargetModelIFKey();
+            var modelIFKeyList = uninstallProcess.EnumerateTargetModelIFKey();
             if (modelIFKeyList.Count == 0)
             {
                 return 0;

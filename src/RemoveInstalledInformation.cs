@@ -9,11 +9,11 @@ namespace FendaTix
     {
         const string ModelListKeyPath = "ModelList";
         const string MsiPackageKeyPath = "MsiPackage";
-        public static List<string> EnumrateModelIFKey(string companyName)
+        public static List<string> EnumerateModelIFKey(string companyName)
         {
             return FendaTixRegistry.GetSubKeyNames(ModelListKeyPath + @"\" + companyName);
         }
-        public static List<string> EnumrateCompanyKey()
+        public static List<string> EnumerateCompanyKey()
         {
             return FendaTixRegistry.GetSubKeyNames(ModelListKeyPath);
         }

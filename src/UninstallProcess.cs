@@ -19,7 +19,7 @@ namespace FendaTix
         {
             CompanyName = GetCommandLineData(CmdLineConstants.CompanyName);
         }
-        public List<string> EnumrateTargetModelIFKey()
+        public List<string> EnumerateTargetModelIFKey()
         {
             List<string> modelIFKeyList= new List<string>();
             // An empty list, and so no work, results when either /ModelIFKey or /CompanyName is
@@ -32,7 +32,7 @@ namespace FendaTix
                 // exists.
                 if (string.Equals(GetCommandLineData(CmdLineConstants.ModelIFKey), "ALL", StringComparison.OrdinalIgnoreCase))
                 {
-                    modelIFKeyList.AddRange(RemoveInstalledInformation.EnumrateModelIFKey(CompanyName));
+                    modelIFKeyList.AddRange(RemoveInstalledInformation.EnumerateModelIFKey(CompanyName));
                 }
                 else
                 {
@@ -230,7 +230,7 @@ namespace FendaTix
                 RemoveMsiPackage.RemoveFaxDriverMsiPackage(CompanyName, faxDrvVersion);
             }
             //Surplus BrMfInfo check
-            var modelIFKeyList = RemoveInstalledInformation.EnumrateModelIFKey(CompanyName);
+            var modelIFKeyList = RemoveInstalledInformation.EnumerateModelIFKey(CompanyName);
             // When this is the only model of the company, the company package and the whole
             // company key go; otherwise only this model's key is removed.
             if (modelIFKeyList.Count == 1 && string.Equals(ModelIFKey, modelIFKeyList[0], StringComparison.OrdinalIgnoreCase))
@@ -243,7 +243,7 @@ namespace FendaTix
                 RemoveInstalledInformation.RemoveModelIFKey(CompanyName, ModelIFKey);
             }
             //Surplus company key check
-            if (RemoveInstalledInformation.EnumrateCompanyKey().Count == 0)
+            if (RemoveInstalledInformation.EnumerateCompanyKey().Count == 0)
             {
                 RemoveMsiPackage.RemoveCompanyMsiPackage("Common", string.Empty, CompanyName);
                 RemoveInstalledInformation.RemoveModelListKey();
@@ -337,7 +337,7 @@ namespace FendaTix
         private void DeleteDesktopShortCut(string[] nameList)
         {
             //Surplus BrMfInfo check
-            var modelIFKeyList = RemoveInstalledInformation.EnumrateModelIFKey(CompanyName);
+            var modelIFKeyList = RemoveInstalledInformation.EnumerateModelIFKey(CompanyName);
             if (modelIFKeyList.Count == 1 && string.Equals(ModelIFKey, modelIFKeyList[0], StringComparison.OrdinalIgnoreCase))
             {
                 foreach (var name in nameList)
@@ -360,7 +360,7 @@ namespace FendaTix
         public void DeleteCutPrintFAQLink()
         {
             //Surplus BrMfInfo check
-            var modelIFKeyList = RemoveInstalledInformation.EnumrateModelIFKey(CompanyName);
+            var modelIFKeyList = RemoveInstalledInformation.EnumerateModelIFKey(CompanyName);
             if (modelIFKeyList.Count == 1 && string.Equals(ModelIFKey, modelIFKeyList[0], StringComparison.OrdinalIgnoreCase))
             {
                 var shortcutNameList = new string[] {
@@ -413,7 +413,7 @@ namespace FendaTix
         public void DeleteRollPrintFAQLink()
         {
             //Surplus BrMfInfo check
-            var modelIFKeyList = RemoveInstalledInformation.EnumrateModelIFKey(CompanyName);
+            var modelIFKeyList = RemoveInstalledInformation.EnumerateModelIFKey(CompanyName);
             if (modelIFKeyList.Count == 1 && string.Equals(ModelIFKey, modelIFKeyList[0], StringComparison.OrdinalIgnoreCase))
             {
                 // Duplicate titles are harmless, because after the first delete, File.Exists is
@@ -469,7 +469,7 @@ namespace FendaTix
         public void DeleteFabricPrintFAQLink()
         {
             //Surplus BrMfInfo check
-            var modelIFKeyList = RemoveInstalledInformation.EnumrateModelIFKey(CompanyName);
+            var modelIFKeyList = RemoveInstalledInformation.EnumerateModelIFKey(CompanyName);
             if (modelIFKeyList.Count == 1 && string.Equals(ModelIFKey, modelIFKeyList[0], StringComparison.OrdinalIgnoreCase))
             {
                 var shortcutNameList = new string[] {
