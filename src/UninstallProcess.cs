@@ -625,7 +625,7 @@ namespace FendaTix
         /// </summary>
         public static bool CheckSilent()
         {
-            bool hasUserInterface = false;
+            bool silent = false;
             if(string.Equals(GetCommandLineData(CmdLineConstants.Silent),"1", StringComparison.OrdinalIgnoreCase))
             {
                 return true;
@@ -643,10 +643,10 @@ namespace FendaTix
                 var serialNumber = regModel.GetBrMfInfoStringValue(RemoveBrMfInfo.OpenConstants.SERIAL_NUMBER);
                 if(string.IsNullOrEmpty(serialNumber))
                 {
-                    hasUserInterface = true;
+                    silent = true;
                 }
             }
-            return hasUserInterface;
+            return silent;
         }
     }
 }
