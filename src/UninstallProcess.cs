@@ -63,20 +63,20 @@ namespace FendaTix
             // later failures. For example, true then false gives false, and false then true stays
             // false.
             bool result = true;
-            bool resSecond = RemoveDriver.RemovePnPDriver(ModelIFKey);
+            bool driverResult = RemoveDriver.RemovePnPDriver(ModelIFKey);
             if (result)
             {
-                result = resSecond;
+                result = driverResult;
             }
             RemoveBrMfInfo removeBrMfInfo = new RemoveBrMfInfo(ModelIFKey);
             string hardwareId = removeBrMfInfo.GetBrMfInfoStringValue(RemoveBrMfInfo.OpenConstants.NETSCN_HARDWAREID);
             // The network scan driver is removed only when the model's info records a hardware ID.
             if (!string.IsNullOrEmpty(hardwareId))
             {
-                resSecond = RemoveDriver.RemoveNetScanDriver(hardwareId);
+                driverResult = RemoveDriver.RemoveNetScanDriver(hardwareId);
                 if (result)
                 {
-                    result = resSecond;
+                    result = driverResult;
                 }
             }
             var twainPath = removeBrMfInfo.GetBrMfInfoStringValue(RemoveBrMfInfo.OpenConstants.TWAIN_PATH);
@@ -292,7 +292,7 @@ namespace FendaTix
         }
         public void DeleteArtspiraLink()
         {
-            //Delete Arstpira landing page Link
+            //Delete Artspira landing page Link
             string[] shortcutNameList = { "Contoso Artspira Landing page" };
             DeleteDesktopShortCut(shortcutNameList);
         }
