@@ -32,9 +32,9 @@ namespace FendaTix.Tests
         public void EachToolsRecordOfTheModelGoes()
         {
             var uninstaller = new Uninstaller();
-            uninstaller.Model("Contoso", "MFC-1", ("MODEL_NAME", "MFC 1"), ("PRINT_TYPE", 1),
+            uninstaller.Model("Contoso", "MFC-1", ("MODEL_NAME", "MFC 1"), ("PRINT_TYPE", (int)RemoveBrMfInfo.PrintTypeConstants.PRINTTYPE_GDI),
                 ("PRINTER_DRIVER_NAME", "Contoso MFC-1 Printer"), ("PS_DRIVER_NAME", "Contoso MFC-1 PS"));
-            uninstaller.Model("Contoso", "ADS-2", ("SCANNER_TYPE", 1), ("PRINTER_DRIVER_NAME", "Contoso ADS-2 Driver"));
+            uninstaller.Model("Contoso", "ADS-2", ("SCANNER_TYPE", (int)RemoveBrMfInfo.ScnTypeConstants.SCNTYPEBY_STSMON), ("PRINTER_DRIVER_NAME", "Contoso ADS-2 Driver"));
             foreach (var keyPath in new[] { @"StatusMonitor\Contoso MFC-1 Printer", @"StatusMonitor\Contoso MFC-1 PS",
                 @"StatusMonitor\Contoso ADS-2 Driver", @"StatusMonitorScn\ADS-2",
                 @"SoftwareUpdateNotification\Contoso MFC-1 Printer", @"SoftwareUpdateNotification\Contoso MFC-1 PS",
